@@ -141,31 +141,31 @@ public class ExportIterationRules : Template, ITemplateInterface, ITemplateInfoI
 	{
 		// Instance and Element must be set before rendering; the getters cast values from the
 		// property table and give null when unset.
-		PXSynchronizationInstance i = PXSynchronizationInstance.Load(Instance);
-		PXSynchronizationSettings s = PXSynchronizationSettings.Load(Instance.Model);
+		PXSynchronizationInstance instance = PXSynchronizationInstance.Load(Instance);
+		PXSynchronizationSettings settings = PXSynchronizationSettings.Load(Instance.Model);
 
-		IterationProcedureElement iterationProcElement = i.GetElement<IterationProcedureElement>(Element);
+		IterationProcedureElement iterationProcElement = instance.GetElement<IterationProcedureElement>(Element);
 		PatternBasePart xmlPart = (PatternBasePart)Instance.PatternPart;
 		System.Xml.XmlDocument xmlPartDocument = xmlPart.ToXmlDocument();
 		// The element's internal path locates its own node in the pattern part's XML, which the
 		// parameter builder reads along with the loaded instance.
 		System.Xml.XmlNode xmlNode = xmlPartDocument.SelectSingleNode(Element.InternalPath);
 
-		DktExportIterationParameters d = new DktExportIterationParameters(i, iterationProcElement, xmlNode);
+		DktExportIterationParameters parameters = new DktExportIterationParameters(instance, iterationProcElement, xmlNode);
 
 		string uniqueKeys = "";
 		string parentKeys = "";
-		string paramsForFiltering = d.ParameterList.List("in: ", ParameterList.WindowType.Input);
+		string paramsForFiltering = parameters.ParameterList.List("in: ", ParameterList.WindowType.Input);
 		// Each key becomes ",in: &Name", so the string is either empty or starts with a comma;
 		// e.g. keys A and B give ",in: &A,in: &B".
-		foreach (AttributeElement tableKey in i.TableKeys.GlobalKeys)
+		foreach (AttributeElement tableKey in instance.TableKeys.GlobalKeys)
 		{
 			uniqueKeys += ",in: &" + tableKey.Name.Name;
 		}
 
 		// Parent keys follow the unique keys in the same comma-first form, so their order in Parm
 		// is unique keys, then parent keys, then filters.
-		foreach (AttributeElement tableKey in i.TableKeys.ParentKeys)
+		foreach (AttributeElement tableKey in instance.TableKeys.ParentKeys)
 		{
 			parentKeys += ",in: &" + tableKey.Name.Name;
 		}
@@ -176,12 +176,12 @@ public class ExportIterationRules : Template, ITemplateInterface, ITemplateInfoI
 		// Always starts with the entity collection so every later fragment can begin with a comma;
 		// a level that isn't the main one also takes the collection it fills.
 		Write(writer, "\t<Source><![CDATA[Parm(inout: &SynchronizationEntities");
-		Write(writer, !d.IsMain ? ", inout: &EntityCollection" : "");
+		Write(writer, !parameters.IsMain ? ", inout: &EntityCollection" : "");
 		Write(writer, ", in: &ReferentialIntegrity");
 
 		// Only the main level with updated-date support takes the date range; other levels receive
 		// their rows through the entity collection instead.
-		Write(writer, d.IsMain && d.SupportUpdatedDateTime ? ", in: &StartDateTime, in: &EndDateTime" : "");
+		Write(writer, parameters.IsMain && parameters.SupportUpdatedDateTime ? ", in: &StartDateTime, in: &EndDateTime" : "");
 		Write(writer, ", in: &RemoteNodeId");
 		Write(writer, uniqueKeys);
 		Write(writer, parentKeys);
